@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace AMConfigsParser
+{
+    /// <summary>
+    /// The only values are ProjectInfo and BuildParams.
+    /// </summary>
+    public enum TypeJson { ProjectInfo, BuildParams };
+}

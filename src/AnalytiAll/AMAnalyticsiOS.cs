@@ -1,0 +1,9 @@
+using System;
+
+namespace AnalytiAll
+{
+    /// <summary>
+    /// Delegate for empty event.
+    /// </summary>
+    public delegate void EmptyEventHandler();
+}

@@ -1,0 +1,198 @@
+using UnityEngine;
+
+public class EnterCabel : MonoBehaviour {
+
+
+
+	public int cabelCode; // 1 - sequencer
+						  // 2 - piano
+
+	string savedLabelSt1;		// Таблица сохранения
+	string savedLabelPr1;
+
+	string savedLabelSt2;		// Таблица сохранения
+	string savedLabelPr2;
+
+
+
+	// Use this for initialization
+	void Start () {
+
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+
+	}
+
+
+	void OnPress(bool pressed)
+	{
+		
+		if(pressed)
+		{
+
+
+			if(cabelCode == 1)
+			{
+
+
+				if(transform.parent.GetComponent<UISprite>().spriteName == "seq-off")
+				{
+
+					transform.parent.GetComponent<UISprite>().spriteName = "seq-on";
+
+					GLOBAL_VARIABLES.cabelSeqOn = true;
+
+
+
+
+					savedLabelPr2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
+
+					savedLabelSt2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
+
+
+
+				                
+				    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = "SEQ";
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = "INP";
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+
+				    DeactivateChanel(4);
+
+
+
+
+				} else {
+
+					transform.parent.GetComponent<UISprite>().spriteName = "seq-off";
+
+					GLOBAL_VARIABLES.cabelSeqOn = false;
+
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr2;
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt2;
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+
+
+
+
+
+					ActivateChanel(4);
+				}
+
+
+			}
+
+
+			if(cabelCode == 2)
+			{
+
+				if(transform.parent.GetComponent<UISprite>().spriteName == "piano-off")
+				{
+					
+					transform.parent.GetComponent<UISprite>().spriteName = "piano-on";
+					
+					GLOBAL_VARIABLES.cabelPianoOn = true;
+
+
+
+					savedLabelPr1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
+					
+					savedLabelSt1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
+					
+
+
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = "PIANO";
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = "INP";
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+
+	
+					DeactivateChanel(5);
+					
+
+
+				} else {
+					
+					transform.parent.GetComponent<UISprite>().spriteName = "piano-off";
+					
+					GLOBAL_VARIABLES.cabelPianoOn = false;
+
+
+
+
+
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr1;
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt1;
+
+
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+
+
+
+
+					ActivateChanel(5);
+				}
+
+
+			}
+
+
+
+
+		}
+		
+		
+	}
+
+
+	void DeactivateChanel(int chanelNum)
+	{
+
+
+
+
+		GameObject temp2 =  GameObject.Find("Line Anchor" + chanelNum).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").gameObject;
+		
+		if(temp2.GetComponent<ButtonEngine>().chanelActive)
+		{
+			
+			
+			temp2.GetComponent<ButtonEngine>().OnPress(true);
+		}
+		
+		
+		
+		temp2.GetComponent<BoxCollider>().enabled = false;
+		temp2.transform.FindChild("arrow_right").GetComponent<BoxCollider>().enabled = false;
+		temp2.transform.FindChild("arrow_left").GetComponent<BoxCollider>().enabled = false;
+		
+	}
+
+
+	void ActivateChanel(int chanelNum)
+	{
+
+
+
+		
+		GameObject temp =  GameObject.Find("Line Anchor" + chanelNum).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").gameObject;
+		
+				
+		
+		temp.GetComponent<BoxCollider>().enabled = true;
+		
+		temp.transform.FindChild("arrow_right").GetComponent<BoxCollider>().enabled = true;
+		temp.transform.FindChild("arrow_left").GetComponent<BoxCollider>().enabled = true;
+		
+	}
+
+
+}

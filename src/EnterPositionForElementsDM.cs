@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class EnterPositionForElementsDM : MonoBehaviour {
+
+
+
+
+	GameObject anchorPanel ;
+
+
+	
+	// Use this for initialization
+	void Start () {
+
+		anchorPanel = GameObject.Find("DMPanelBackground");
+
+		float width = anchorPanel.GetComponent<UIWidget>().width;
+
+		float tempRange = width/2 * (-1) + width/30;
+
+		for (int i = 1; i < 17; i++) // 1..16
+		{
+
+			GameObject.Find("Key" + i).transform.localPosition = new Vector3(tempRange, -1, 0);
+
+			tempRange+= width/17;
+		}
+
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+
+		
+	}
+
+
+	void OnPress(bool pressed)
+	{ 
+		
+		if(pressed)
+		{
+
+
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class PLayloops : MonoBehaviour {
+
+	public Texture KeyPressed;
+	
+	public Texture KeyUnPressed;
+	
+	bool Check;
+	
+	
+			
+	
+	// Use this for initialization
+	void Start () {
+		
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	
+	}
+	
+	/// <summary>
+	/// Acts on release only. The first release starts the loop and shows KeyPressed, and the next
+	/// stops it and shows KeyUnPressed.
+	/// </summary>
+	void OnPress(bool pressed){		
+		bool okpressed = true;
+			if(pressed == false){
+
+					bool set = Check;
+					if(set == false){
+					this. GetComponent<UITexture>().mainTexture = KeyPressed;
+					GetComponent<AudioSource>().Play ();
+					Check=true;
+					}
+					else if(set == okpressed){
+						this. GetComponent<UITexture>().mainTexture = KeyUnPressed;
+						GetComponent<AudioSource>().Stop ();
+						Check=false;					
+					}
+					
+					}
+					
+				
+			
+
+					
+					
+		}
+}
