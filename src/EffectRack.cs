@@ -122,9 +122,9 @@ public class EffectRack:MonoBehaviour
         eq_low = 0.5f;
         eq_mid = 0.5f;
         eq_high = 0.5f;
-		eq.SetBandLevel(1, eq_low);
-        eq.SetBandLevel(2, eq_mid);
-        eq.SetBandLevel(3, eq_high);
+		eq.SetBandLevel(0, eq_low);
+        eq.SetBandLevel(1, eq_mid);
+        eq.SetBandLevel(2, eq_high);
 		effects.Add(eq);
         eq.effectEnabled = true;
 
