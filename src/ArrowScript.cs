@@ -12,16 +12,16 @@ public class ArrowScript : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Code 1 steps to the next loop and code 2 to the previous one, on the ButtonEngine two
-	/// parents up.
+	/// Code 1 steps to the next loop and code 2 to the previous one, on the ButtonEngine of the
+	/// parent.
 	/// </summary>
 	void OnPress(bool pressed){
 		if (pressed) {
 				if(arrowCode==1){
-					transform.parent.transform.parent.GetComponent<ButtonEngine>().NextLoop ();
+					transform.parent.GetComponent<ButtonEngine>().NextLoop ();
 				}
 				if(arrowCode==2){
-					transform.parent.transform.parent.GetComponent<ButtonEngine>().PreviousLoop ();
+					transform.parent.GetComponent<ButtonEngine>().PreviousLoop ();
 				}
 			
 		}

@@ -13,6 +13,7 @@ public class BackButton : MonoBehaviour {
 		defaultAction = () => {
 			Application.Quit();
 		};
+		SetDefaultAction();
 	}
 	
 	// Use this for initialization
