@@ -80,8 +80,6 @@ public class Linescr : MonoBehaviour
 
 	public void SetButStat(int V_n, int stat)
 	{
-		Debug.Log(V_n);
-		Debug.Log(stat);
-		Debug.Log("V_butt " + V_butt[V_n]);
+		V_butt[V_n].GetComponent<ButtScr>().SetStat(stat);
 	}
 }

@@ -131,7 +131,7 @@ public class TableScr : MonoBehaviour
 		for (var i = 0; i < 8; i++)
 		{
 			// The selected line is highlighted only while stopped.
-			if (i != V_line_n || isPlay == true)
+			if (i != V_line_n - 1 || isPlay == true)
 				Obj_line[i].transform.FindChild("LineLight").GetComponent<UISprite>().alpha = 0;
 			else
 				Obj_line[i].transform.FindChild("LineLight").GetComponent<UISprite>().alpha = 0.5f;
@@ -145,18 +145,19 @@ public class TableScr : MonoBehaviour
 	{
 		for (var i = 0; i < 16; i++)
 		{
-			Obj_line[V_line_n].GetComponent<Linescr>().SetButStat(i, 0);
+			Obj_line[V_line_n - 1].GetComponent<Linescr>().SetButStat(i, 0);
 			// Same key layout as the V_save cache, limited to the selected line and the current
 			// pattern.
-			string hght = (i * 100 + V_line_n * 10 + V_pat).ToString() + "save";
-			PlayerPrefs.SetInt(hght, Obj_line[V_line_n].GetComponent<Linescr>().GetButStat(i));
+			string hght = (i * 100 + (V_line_n - 1) * 10 + V_pat).ToString() + "save";
+			PlayerPrefs.SetInt(hght, Obj_line[V_line_n - 1].GetComponent<Linescr>().GetButStat(i));
 		}
 
 	}
 	public void PressKey(int V_n)
 	{
 		Obj_line[V_line_n - 1].GetComponent<Linescr>().PlusButStat(V_n);
-		string hght = (V_n * 100 + V_line_n * 10 + V_pat).ToString() + "save";
+		string hght = (V_n * 100 + (V_line_n - 1) * 10 + V_pat).ToString() + "save";
+		PlayerPrefs.SetInt(hght, Obj_line[V_line_n - 1].GetComponent<Linescr>().GetButStat(V_n));
 	}
 	
 	public void ModLine(int n)

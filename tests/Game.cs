@@ -9,16 +9,22 @@ static class Game
 {
 	static bool registered;
 
-	/// <summary>Loads a scene with an empty store of saved data, or with the one given.</summary>
-	public static void Load(string scene, string prefs = null)
+	/// <summary>
+	/// Loads a scene as a new launch does: with an empty store of saved data, or reading the file of
+	/// an earlier one. Returns the store's file.
+	/// </summary>
+	public static string Load(string scene, string prefs = null)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs ?? Path.GetTempFileName());
+		string file = Path.GetTempFileName();
+		if (prefs != null) File.Copy(prefs, file, true);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
 		foreach (KeyCode key in Enum.GetValues(typeof(KeyCode))) Input.SetKey(key, false);
 		Engine.quit = false;
 		Engine.exceptions = 0;
 		if (!registered) Scenes.Register();
 		registered = true;
 		Program.Run("load " + scene);
+		return file;
 	}
 
 	public static string Do(params string[] commands)
