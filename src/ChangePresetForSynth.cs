@@ -29,6 +29,8 @@ public class ChangePresetForSynth : MonoBehaviour {
 
 
 			GameObject.Find("PresetLabel").GetComponent<UILabel>().text = "" + SoundBase.PresetNumber;
+			PianoPresetBank.presetNumber = SoundBase.PresetNumber;
+			PianoPresetBank.startPresetMethod = true;
 		}
 	}
 

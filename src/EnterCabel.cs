@@ -49,18 +49,18 @@ public class EnterCabel : MonoBehaviour {
 
 
 
-					savedLabelPr2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
+					savedLabelPr2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().text;
 
-					savedLabelSt2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
+					savedLabelSt2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().text;
 
 
 
 				                
-				    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = "SEQ";
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+				    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().text = "SEQ";
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
 
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = "INP";
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().text = "INP";
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
 
 				    DeactivateChanel(4);
 
@@ -73,10 +73,10 @@ public class EnterCabel : MonoBehaviour {
 
 					GLOBAL_VARIABLES.cabelSeqOn = false;
 
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr2;
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt2;
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
-					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().text = savedLabelPr2;
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().text = savedLabelSt2;
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+					GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
 
 
 
@@ -101,17 +101,17 @@ public class EnterCabel : MonoBehaviour {
 
 
 
-					savedLabelPr1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
+					savedLabelPr1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().text;
 					
-					savedLabelSt1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
+					savedLabelSt1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().text;
 					
 
 
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = "PIANO";
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().text = "PIANO";
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
 
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = "INP";
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().text = "INP";
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().color = new Vector4(235F/255F, 20F/255F, 0, 1);
 
 	
 					DeactivateChanel(5);
@@ -128,12 +128,12 @@ public class EnterCabel : MonoBehaviour {
 
 
 
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr1;
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt1;
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().text = savedLabelPr1;
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().text = savedLabelSt1;
 
 
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
-					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelPr").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
+					GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("InvisibleLabels/LabelSt").GetComponent<UILabel>().color = new Vector4(44F/255F, 255F/255F, 0, 1);
 
 
 
