@@ -258,8 +258,13 @@ public static class Scenes
 		Get<ChangePresetForSynth>(Go("PresetDown", piano, typeof(BoxCollider), typeof(ChangePresetForSynth))).code = 1;
 		Get<ChangePresetForSynth>(Go("PresetUp", piano, typeof(BoxCollider), typeof(ChangePresetForSynth))).code = 2;
 		Go("BackToMenu", piano, typeof(BoxCollider), typeof(BackButtonFromPiano));
-		Get<UIFader>(Go("AttackFader", piano, typeof(BoxCollider), typeof(UIFader))).value = 0.5f;
-		Get<UIFader>(Go("ReleaseFader", piano, typeof(BoxCollider), typeof(UIFader))).value = 0.5f;
+		foreach (string name in new[] { "AttackFader", "ReleaseFader" })
+		{
+			UIFader fader = Get<UIFader>(Go(name, piano, typeof(BoxCollider), typeof(UIFader)));
+			fader.value = 0.5f;
+			fader.angleAt0 = 135;
+			fader.angleAt1 = -135;
+		}
 
 		GameObject keys = Go("12Keys", piano, typeof(A12KeysScr));
 		A12KeysScr module = Get<A12KeysScr>(keys);

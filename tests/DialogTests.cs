@@ -1,0 +1,57 @@
+using UnityEngine;
+using Xunit;
+
+public class DialogTests
+{
+	[Fact]
+	public void DialogsOpenReportTheChoiceCloseAndTakeTheBackKey()
+	{
+		Game.Load("Dialogs");
+		Game.Do("key escape down");
+		Assert.True(Engine.quit);
+
+		Game.Load("Dialogs");
+		Game.Do("spawn ModuleDialog", "frames 10");
+		UIModuleDialog dialog = Game.Get<UIModuleDialog>("ModuleDialog(Clone)");
+		Assert.Equal(Vector3.one, dialog.transform.localScale);
+		int chosen = -1;
+		EventDelegate.Add(dialog.OnItemClick, () => chosen = dialog.position);
+		Game.Do("click ModuleDialog(Clone)/Module2", "frames 10");
+		Assert.Equal(1, chosen);
+		Assert.Null(GameObject.Find("ModuleDialog(Clone)"));
+
+		Game.Do("spawn ModuleDialog", "key escape down", "frames 10");
+		Assert.False(Engine.quit);
+		Assert.Null(GameObject.Find("ModuleDialog(Clone)"));
+
+		Game.Do("key escape up", "frames 30", "spawn ExitPopup", "key escape down", "frames 30");
+		Assert.False(Engine.quit);
+		Game.Do("key escape up", "send ExitPopup(Clone) Close", "frames 30", "key escape down");
+		Assert.True(Engine.quit);
+	}
+
+	[Fact]
+	public void UpdateAndLoadingPopupsShowTheirStateAndHoldTheBackKey()
+	{
+		Game.Load("Dialogs");
+		Game.Do("spawn UpdatePopup");
+		UIUpdatePopup update = Game.Get<UIUpdatePopup>("UpdatePopup(Clone)");
+		update.SetMessage("Downloading");
+		update.SetProgressSpinTime(2);
+		Assert.Equal("Downloading", Game.Get<UILabel>("UpdatePopup(Clone)/Message").text);
+		Assert.Equal(2, Game.Get<TweenRotation>("UpdatePopup(Clone)/Progress").duration);
+		Game.Do("key escape down", "frames 30");
+		Assert.False(Engine.quit);
+		Game.Do("key escape up", "send UpdatePopup(Clone) Close", "frames 30", "key escape down");
+		Assert.True(Engine.quit);
+
+		Game.Load("Dialogs");
+		Game.Do("spawn LoadingProgress");
+		bool shown = false;
+		Game.Get<UILoadingProgress>("LoadingProgress(Clone)").onShow.Add(new EventDelegate(() => shown = true));
+		Game.Do("frames 5");
+		Assert.False(shown);
+		Game.Do("frames 10");
+		Assert.True(shown);
+	}
+}
