@@ -80,12 +80,7 @@ public class UIButton : MonoBehaviour
 	void OnClick() { EventDelegate.Execute(onClick); }
 }
 
-public class UIToggle : MonoBehaviour
-{
-	public bool value;
-
-	void OnClick() { value = !value; }
-}
+public class UIToggle : MonoBehaviour { }
 
 public class UICamera : MonoBehaviour
 {

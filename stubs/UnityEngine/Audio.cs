@@ -18,7 +18,6 @@ namespace UnityEngine
 	{
 		[NonSerialized] float[] data;
 		public int samples, channels, frequency;
-		public float length { get { return (float)samples / frequency; } }
 
 		/// <summary>A silent clip; SetData fills it.</summary>
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
@@ -110,14 +109,12 @@ namespace UnityEngine
 		public float radius = 0.5f;
 	}
 
-	/// <summary>An orthographic camera: the screen's centre is at 0, half the screen's height is orthographicSize.</summary>
+	/// <summary>An orthographic camera: the screen's centre is at 0, half the screen's height is one unit.</summary>
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 1;
-
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
-			float unit = Screen.height / 2f / orthographicSize;
+			float unit = Screen.height / 2f;
 			return new Vector3((p.x - Screen.width / 2f) / unit, (p.y - Screen.height / 2f) / unit, p.z);
 		}
 	}

@@ -60,7 +60,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			Time.time += Time.deltaTime;
 			for (int i = 0; i < components.Count; i++)
 			{
 				Component c = components[i];
@@ -265,7 +264,6 @@ namespace UnityEngine
 					case "ko": return SystemLanguage.Korean;
 					case "pl": return SystemLanguage.Polish;
 					case "pt": return SystemLanguage.Portuguese;
-					case "ru": return SystemLanguage.Russian;
 					case "en": return SystemLanguage.English;
 					default: return SystemLanguage.Unknown;
 				}
@@ -273,7 +271,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SystemLanguage { Chinese, English, French, German, Italian, Japanese, Korean, Polish, Portuguese, Russian, Spanish, Unknown }
+	public enum SystemLanguage { Chinese, English, French, German, Italian, Japanese, Korean, Polish, Portuguese, Spanish, Unknown }
 
 	public static class Input
 	{
@@ -302,17 +300,14 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		None = 0, Escape = 27,
 		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow = 273, DownArrow, RightArrow, LeftArrow
+		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
 	}
 
 	public static class Time
 	{
 		public static float deltaTime { get { return 0.02f; } }
-		public static float fixedDeltaTime { get { return 0.02f; } }
-		public static float time;
 	}
 
 	public static class Screen
@@ -325,7 +320,6 @@ namespace UnityEngine
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Debug
@@ -346,9 +340,7 @@ namespace UnityEngine
 			set { seedValue = value; rng = new System.Random(value); }
 		}
 
-		public static float value { get { return (float)rng.NextDouble(); } }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	}
 
 	/// <summary>Kept in a text file, a line a key: PLAYERPREFS_FILE, else PlayerPrefs.txt in the working folder.</summary>
@@ -410,19 +402,12 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, "s:" + value); }
 
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			string v = Get(key, 'i');
 			return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture);
-		}
-
-		public static float GetFloat(string key, float defaultValue = 0)
-		{
-			string v = Get(key, 'f');
-			return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture);
 		}
 
 		public static string GetString(string key, string defaultValue = "")
@@ -457,7 +442,5 @@ namespace UnityEngine
 			if (!File.Exists(file)) return null;
 			return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
 		}
-
-		public static Object Load(string path) { return Load(path, typeof(TextAsset)); }
 	}
 }

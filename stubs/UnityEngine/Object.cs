@@ -1,10 +1,8 @@
 // Stand-in for the Unity engine (not Unity itself): objects, components, the transform hierarchy and
 // cloning, only the members that the game's scripts, the NGUI replacement and the player call.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
