@@ -14,7 +14,10 @@ public static class Program
 		Scenes.Register();
 		Console.WriteLine("scene " + Application.loadedLevelName);
 		string line;
-		while (!Engine.quit && (line = Console.ReadLine()) != null) Console.Write(Run(line));
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+			try { Console.Write(Run(line)); }
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is InvalidCastException || e is OverflowException)
+			{ Console.WriteLine("bad argument for " + line.Trim().Split(' ')[0] + ": " + e.Message); }
 		return 0;
 	}
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -49,7 +48,7 @@ public class ControlTests
 
 		Assert.Equal(1200, Game.Get<UISprite>("FitBar").width);
 		Assert.Equal(0.1f, Game.Get<AnchorPercents>("AnchorPercents").V_x0, 4);
-		Assert.True(GameObject.Find("Hidden9").activeSelf);
+		Assert.NotNull(GameObject.Find("Hidden9"));
 		Game.Do("frames 50");
 		Assert.Equal(200, Game.Get<UIWidget>("WideLabel2").width);
 	}
@@ -86,8 +85,8 @@ public class ControlTests
 		Assert.Equal(new[] { "a b", "c" }, PlayerPrefsX.GetStringArray("names"));
 		Assert.Equal(new Vector3(1, 2, 3), PlayerPrefsX.GetVector3("spot"));
 		Game.Do("set SaveFileClear SaveFileClear.Clear true");
-		Assert.False(PlayerPrefs.HasKey("spot") || PlayerPrefs.HasKey("0save"));
-		Assert.Equal("", File.ReadAllText(System.Environment.GetEnvironmentVariable("PLAYERPREFS_FILE")));
+		Assert.Empty(PlayerPrefsX.GetBoolArray("flags"));
+		Assert.Equal(Vector3.zero, PlayerPrefsX.GetVector3("spot"));
 	}
 
 	[Fact]

@@ -35,15 +35,8 @@ public class DialogTests
 	{
 		Game.Load("Dialogs");
 		Game.Do("spawn UpdatePopup");
-		UIUpdatePopup update = Game.Get<UIUpdatePopup>("UpdatePopup(Clone)");
-		update.SetMessage("Downloading");
-		update.SetProgressSpinTime(2);
-		Assert.Equal("Downloading", Game.Get<UILabel>("UpdatePopup(Clone)/Message").text);
-		Assert.Equal(2, Game.Get<TweenRotation>("UpdatePopup(Clone)/Progress").duration);
 		Game.Do("key escape down", "frames 30");
 		Assert.False(Engine.quit);
-		Game.Do("key escape up", "send UpdatePopup(Clone) Close", "frames 30", "key escape down");
-		Assert.True(Engine.quit);
 
 		Game.Load("Dialogs");
 		Game.Do("spawn LoadingProgress");

@@ -82,12 +82,8 @@ public class PanelTests
 			CultureInfo.CurrentUICulture = new CultureInfo("sv-SE");
 			Game.Load("StartMenu");
 			Assert.Equal("EN", Game.Get<Localization>("UI Root").currentLanguage);
-			GameObject settings = new GameObject("Settings");
-			settings.SetActive(false);
-			settings.AddComponent<Localization>();
-			settings.AddComponent<BuidSettings>().language = BuidSettings.LanguageSettings.Polish;
-			settings.SetActive(true);
-			Assert.Equal("PL", settings.GetComponent<Localization>().currentLanguage);
+			Game.Do("set UI Root BuidSettings.language Polish", "send UI Root Awake");
+			Assert.Equal("PL", Game.Get<Localization>("UI Root").currentLanguage);
 		}
 		finally { CultureInfo.CurrentUICulture = culture; }
 	}

@@ -17,9 +17,11 @@ public class SequencerTests
 		Assert.Equal(1, Step(3, 5));
 		Assert.Equal("btn_seq-num_selected", Game.Get<UISprite>("Key5").spriteName);
 		Assert.Equal("btn_seq-dot_selected", Game.Get<UISprite>("Line3/Butt5").spriteName);
+		Assert.Equal(new[] { 0f, 0.5f, 0f }, new[] { 2, 3, 4 }.Select(i => Game.Get<UISprite>("Line" + i + "/LineLight").alpha));
 		Game.Do("tap Line2/Butt7");
 		Assert.Equal(2, PresetNumberSave.choosedPreset);
 		Assert.Equal(1, Step(2, 7));
+		Assert.Equal(new[] { 0.5f, 0f }, new[] { 2, 3 }.Select(i => Game.Get<UISprite>("Line" + i + "/LineLight").alpha));
 		Assert.Equal(new Color(1, 1, 1, 1), Game.Get<UISprite>("Line2/Butt1/LightAll").color);
 		Game.Do("tap Key8");
 		Assert.Equal(1, Step(2, 8));

@@ -111,7 +111,6 @@ public class EventDelegate
 
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
 	{
-		if (list == null) { Debug.LogWarning("Attempting to add a callback to a list that's null"); return null; }
 		EventDelegate d = new EventDelegate(callback);
 		list.Add(d);
 		return d;

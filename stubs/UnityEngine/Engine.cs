@@ -209,7 +209,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsNotSerialized || f.IsInitOnly) continue;
-					if (f.IsPublic || engineType || f.IsDefined(typeof(SerializeField), false))
+					if (f.IsPublic || engineType)
 						f.SetValue(to, CopyValue(f.GetValue(from), map));
 				}
 			}
@@ -293,9 +293,7 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(Code(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(Code(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(Code(name)); }
 	}
 
 	public enum KeyCode
@@ -325,7 +323,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 

@@ -63,7 +63,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (GetComponent(r.type) == null) AddComponent(r.type.IsAbstract ? typeof(BoxCollider) : r.type);
+				if (GetComponent(r.type) == null) AddComponent(r.type);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			Engine.Attach(this, c);
 			if (!Engine.loading && activeInHierarchy) Engine.Awake(c);
@@ -86,11 +86,8 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			bool received = false;
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) received |= Engine.Call(c, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
+				if (c is MonoBehaviour) Engine.Call(c, methodName, value);
 		}
 
 		/// <summary>Finds an active object by name, or by a path of names from one.</summary>
@@ -119,11 +116,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -222,8 +216,6 @@ namespace UnityEngine
 	}
 
 	public class HideInInspector : Attribute { }
-
-	public class SerializeField : Attribute { }
 
 	public class RangeAttribute : Attribute
 	{
