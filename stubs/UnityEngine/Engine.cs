@@ -131,18 +131,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method by name whatever its visibility, as Unity's messages do.</summary>
-		internal static bool Call(Component c, string name, params object[] args)
+		internal static void Call(Component c, string name, params object[] args)
 		{
 			MethodInfo m = Method(c.GetType(), name, args.Length);
 			if (m == null && args.Length == 1) { m = Method(c.GetType(), name, 0); args = new object[0]; }
-			if (m == null) return false;
+			if (m == null) return;
 			try { m.Invoke(c, args); }
 			catch (TargetInvocationException e)
 			{
 				exceptions++;
 				Console.Error.WriteLine(e.InnerException);
 			}
-			return true;
 		}
 
 		static MethodInfo Method(Type type, string name, int count)
