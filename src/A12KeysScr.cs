@@ -328,8 +328,11 @@ public class A12KeysScr : MonoBehaviour {
 		//generate sounders
 		target=transform.FindChild("12Keys_sounder_anchor").gameObject;
 		// The sounder already in the scene becomes slot 0 and the source for the clones. It keeps
-		// the loop setting it has in the scene.
+		// the loop setting it has in the scene unless isLoops turns looping on.
 		Obj_sounder[0]=target.transform.FindChild("12Keys_sounder_element").gameObject;
+		if(isLoops==true){
+			Obj_sounder[0].GetComponent<AudioSource>().loop=true;
+		}
 		for(int i=1; i<Obj_sounder.Length ;i++){
 			Vector3 originalPosition = new Vector3(0f,0f,0f);
 			GameObject cube= (GameObject)Instantiate(Obj_sounder[0], originalPosition, Quaternion.identity) as GameObject;

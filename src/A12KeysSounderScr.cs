@@ -68,6 +68,7 @@ public class A12KeysSounderScr : MonoBehaviour {
 			isStop=true;
 		//if not playing - set new clip and play
 		}else{
+			new_clip=null;
 			GetComponent<AudioSource>().clip=V_clip;
 			PlayClip();
 		}
@@ -85,6 +86,7 @@ public class A12KeysSounderScr : MonoBehaviour {
 		ScrUp();
 		//zero volume for dynamic script
 		GetComponent<AudioSource>().volume=0;
+		peak=false;
 		//update time
 		if(transform.parent.parent.GetComponent<AudioSource>()!=null){
 			// When the grandparent has its own AudioSource, playback starts at its position, which

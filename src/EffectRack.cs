@@ -162,10 +162,16 @@ public class EffectRack:MonoBehaviour
         compressor.SetTreshold(com_thresh);
         compressor.SetRate(com_rate);
         compressor.SetGain(com_gain);
+        if(compressor.effectEnabled != compressor_enabled){
+            compressor.effectEnabled = compressor_enabled;
+        }
 
 		eq.SetBandLevel(0,eq_low);
 		eq.SetBandLevel(1,eq_mid);
 		eq.SetBandLevel(2,eq_high);
+        if(eq.effectEnabled != eq_enabled){
+            eq.effectEnabled = eq_enabled;
+        }
 
     }
 
@@ -193,12 +199,14 @@ public class EffectRack:MonoBehaviour
         if(ready){    
             for (int i = 0; i < data.Length; i += channels){
                 
-                // Each frame is handled as a stereo pair, left at i and right at i+1.
-                NextSample(ref data[i], ref data[i+1]);
+                // Each frame is handled as a stereo pair, left at i and right at i+1; a mono frame
+                // goes in as both and only its left comes back.
+                float right = channels > 1 ? data[i+1] : data[i];
+                NextSample(ref data[i], ref right);
 
                 // Clamp the audio.
                 data[i] = Mathf.Clamp(data[i], -1f, 1f);
-                data[i+1] = Mathf.Clamp(data[i+1], -1f, 1f);
+                if(channels > 1) data[i+1] = Mathf.Clamp(right, -1f, 1f);
             }
         }
     }

@@ -59,7 +59,8 @@ public class Mixer : MonoBehaviour {
 
 		AudioSettings.GetDSPBufferSize (out buffer_length, out buffer_count);
 		sampleRate = AudioSettings.outputSampleRate;
-		channels = (int)AudioSettings.speakerMode;
+		// 5.1 and 7.1 carry more channels than their enum values.
+		channels = AudioSettings.speakerMode == AudioSpeakerMode.Mode7point1 ? 8 : AudioSettings.speakerMode == AudioSpeakerMode.Mode5point1 ? 6 : (int)AudioSettings.speakerMode;
 
 		channel_levels = new float[num_channels];
 		channels_data = new float[num_channels][];
@@ -98,13 +99,12 @@ public class Mixer : MonoBehaviour {
 			vl = vr = 0;
 			for(int i=0;i<data.Length;i+=channels) {
 				vl += data[i] * data[i];
-				vr += data[i+1] * data[i+1];
+				vr += channels > 1 ? data[i+1] * data[i+1] : data[i] * data[i];
 			}
 			// An example for stereo data of length 2048 with every left sample at 1.0: the sum is
-			// 1024, divided by 2048 gives 0.5, the square root is 0.707, and times 3 gives about
-			// 2.12.
-			vl = 3f*Mathf.Sqrt(vl/data.Length);
-			vr = 3f*Mathf.Sqrt(vr/data.Length);
+			// 1024, divided by the 1024 frames gives 1, the square root is 1, and times 3 gives 3.
+			vl = 3f*Mathf.Sqrt(vl/(data.Length/channels));
+			vr = 3f*Mathf.Sqrt(vr/(data.Length/channels));
 		}
 	}
 }

@@ -54,6 +54,7 @@ public class SounderScr : MonoBehaviour
         }
         else
         {
+            new_clip = null;
             GetComponent<AudioSource>().clip = V_clip;
             V_vol = 1;
             ScrUp();

@@ -115,7 +115,7 @@ public class TableScr : MonoBehaviour
 
 				// The marker takes the x of the label for the current step, from Number1 to
 				// Number16, so V_pose 0 uses Number1.
-				Obj_play_light.transform.localPosition = new Vector3(GameObject.Find("Number" + V_last).transform.localPosition.x, Obj_play_light.transform.localPosition.y - 2, Obj_play_light.transform.localPosition.z);
+				Obj_play_light.transform.localPosition = new Vector3(GameObject.Find("Number" + V_last).transform.localPosition.x, Obj_play_light.transform.localPosition.y, Obj_play_light.transform.localPosition.z);
 
 
 			}

@@ -28,7 +28,7 @@ public class UIFader : MonoBehaviour
 
     void OnDrag(Vector2 delta) // The drag event sends only one parameter, a Vector2 
     {
-        value += delta.magnitude * DRAG_SCALE * Mathf.Sign(delta.y);
+        value += delta.magnitude * DRAG_SCALE * Mathf.Sign(delta.y != 0 ? delta.y : delta.x);
         
         if (value > 1.0f)
         {

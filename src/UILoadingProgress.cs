@@ -30,8 +30,9 @@ public class UILoadingProgress : MonoBehaviour
     {
         TweenScale tween = gameObject.GetComponent<TweenScale>();
         GameObject instance = this.gameObject;
-        // The GameObject is destroyed only after the reversed scale tween ends. This class never
-        // changes the back-button handler.
+        // The GameObject is destroyed only after the reversed scale tween ends, and the onShow
+        // listeners do not run again then. This class never changes the back-button handler.
+        tween.onFinished.Clear();
         EventDelegate.Add(tween.onFinished, delegate
         {
             Destroy(instance);

@@ -23,7 +23,7 @@ public class VolumeIndicator : MonoBehaviour {
 		     vr+= channels > 1 ? data[i+1]*data[i+1] : data[i]*data[i]; 			
 		 } 
 		
-		vl = 3*(Mathf.Sqrt(vl/data.Length)); 		//Middle
-		vr = 3*(Mathf.Sqrt(vr/data.Length)); 		//Middle
+		vl = 3*(Mathf.Sqrt(vl/(data.Length/channels))); 		//Middle
+		vr = 3*(Mathf.Sqrt(vr/(data.Length/channels))); 		//Middle
 	 }
 }

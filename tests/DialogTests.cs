@@ -40,11 +40,14 @@ public class DialogTests
 
 		Game.Load("Dialogs");
 		Game.Do("spawn LoadingProgress");
-		bool shown = false;
-		Game.Get<UILoadingProgress>("LoadingProgress(Clone)").onShow.Add(new EventDelegate(() => shown = true));
+		int shown = 0;
+		Game.Get<UILoadingProgress>("LoadingProgress(Clone)").onShow.Add(new EventDelegate(() => shown++));
 		Game.Do("frames 5");
-		Assert.False(shown);
+		Assert.Equal(0, shown);
 		Game.Do("frames 10");
-		Assert.True(shown);
+		Assert.Equal(1, shown);
+		Game.Do("send LoadingProgress(Clone) Close", "frames 60");
+		Assert.Equal(1, shown);
+		Assert.Null(GameObject.Find("LoadingProgress(Clone)"));
 	}
 }

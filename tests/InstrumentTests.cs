@@ -61,6 +61,28 @@ public class InstrumentTests
 		Assert.Equal("12keys-1", Sounder(1).clip.name);
 		Game.Do("key D up", "release 12Keys_anchor/12Keys_key(Clone)/12Keys_key_collider2", "frames 8");
 		Assert.False(Sounder(0).isPlaying || Sounder(1).isPlaying);
+
+		// a clip queued on a voice past its peak ramps in again
+		Game.Do("key A down", "frames 6");
+		Sounder(2).GetComponent<A12KeysSounderScr>().ScrPlay(Game.Get<A12KeysScr>("12Keys").Keys_sounds[4]);
+		Game.Do("frames 8");
+		Assert.True(Sounder(2).isPlaying && Sounder(2).volume > 0);
+		// one queued on a voice whose clip ends first does not cut into the next
+		A12KeysSounderScr voice = Sounder(3).GetComponent<A12KeysSounderScr>();
+		AudioClip[] clips = Game.Get<A12KeysScr>("12Keys").Keys_sounds;
+		voice.ScrPlay(clips[5]);
+		Game.Do("frames 20");
+		voice.ScrPlay(clips[6]);
+		Game.Do("frames 5");
+		voice.ScrPlay(clips[7]);
+		Game.Do("frames 4");
+		Assert.Equal(clips[7], Sounder(3).clip);
+
+		// with isLoops every sounder loops, the scene's own one too
+		Engine.LoadNow("Scene1");
+		Game.Get<A12KeysScr>("12Keys").isLoops = true;
+		Game.Do("frames 1");
+		Assert.True(Enumerable.Range(0, 12).All(i => Sounder(i).loop));
 	}
 
 	[Fact]

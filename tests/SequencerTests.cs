@@ -34,11 +34,24 @@ public class SequencerTests
 		Game.Do("tap PlayButton", "frames 28");
 		Assert.Equal(GameObject.Find("Number1").transform.localPosition.x, GameObject.Find("LighterAnchor").transform.localPosition.x);
 		Assert.True(Voices(2)[0].isPlaying);
+		float y = GameObject.Find("LighterAnchor").transform.localPosition.y;
 		Game.Do("frames 15");
 		Assert.Equal(GameObject.Find("Number2").transform.localPosition.x, GameObject.Find("LighterAnchor").transform.localPosition.x);
+		Assert.Equal(y, GameObject.Find("LighterAnchor").transform.localPosition.y);
 		Assert.True(Voices(3)[0].isPlaying);
 		Game.Do("tap PlayButton", "frames 1");
 		Assert.Equal(-500, GameObject.Find("LighterAnchor").transform.localPosition.x);
+
+		// a clip queued on a voice that ends before the switch does not cut into the next one
+		SounderScr sounder = GameObject.Find("Line8").GetComponent<Linescr>().Obj_clone[0].GetComponent<SounderScr>();
+		AudioClip[] clips = GameObject.Find("Line8").GetComponent<Linescr>().V_clip;
+		sounder.ScrPlay(clips[0]);
+		Game.Do("frames 5");
+		sounder.ScrPlay(clips[1]);
+		Game.Do("frames 5");
+		sounder.ScrPlay(clips[2]);
+		Game.Do("frames 6");
+		Assert.Equal(clips[2], sounder.GetComponent<AudioSource>().clip);
 	}
 
 	[Fact]

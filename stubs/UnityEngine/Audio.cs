@@ -5,7 +5,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum AudioSpeakerMode { Stereo = 2 }
+	public enum AudioSpeakerMode { Stereo = 2, Mode5point1 = 5, Mode7point1 = 6 }
 
 	public static class AudioSettings
 	{
