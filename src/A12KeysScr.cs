@@ -171,8 +171,8 @@ public class A12KeysScr : MonoBehaviour {
 		//GENERATE WHITE KEYS
 		for(int i=0;i<7;i++){
 			Vector3 originalPosition = new Vector3(0f,0f,0f);
-			GameObject cube= (GameObject)Instantiate(original, originalPosition, Quaternion.identity) as GameObject;
-			Obj_keys[i]=cube.gameObject;
+			GameObject cube= (GameObject)Instantiate(original, originalPosition, Quaternion.identity);
+			Obj_keys[i]=cube;
 			// Parenting under 12Keys_anchor makes this object the key's grandparent, which
 			// A12KeysKeyScr uses to reach Play_sound and Stop_sound.
 			cube.transform.parent=target.transform;
@@ -239,7 +239,7 @@ public class A12KeysScr : MonoBehaviour {
 			// There is no black key after whites 2 and 6, which leaves five black keys.
 			if(i!=2 && i!=6){
 				Vector3 originalPosition = new Vector3(0f,0f,0f);
-				GameObject cube= (GameObject)Instantiate(original, originalPosition, Quaternion.identity) as GameObject;
+				GameObject cube= (GameObject)Instantiate(original, originalPosition, Quaternion.identity);
 				cube.transform.parent=target.transform;
 				cube.transform.localScale=new Vector3(1,1,1);
 				//
@@ -286,15 +286,15 @@ public class A12KeysScr : MonoBehaviour {
 				if(i==0){
 					// Black keys fill Obj_keys 7 to 11 in the same order as Keyboard and the help
 					// labels.
-					Obj_keys[7]=cube.gameObject;
+					Obj_keys[7]=cube;
 				}else if(i==1){
-					Obj_keys[8]=cube.gameObject;
+					Obj_keys[8]=cube;
 				}else if(i==3){
-					Obj_keys[9]=cube.gameObject;
+					Obj_keys[9]=cube;
 				}else if(i==4){
-					Obj_keys[10]=cube.gameObject;
+					Obj_keys[10]=cube;
 				}else if(i==5){
-					Obj_keys[11]=cube.gameObject;
+					Obj_keys[11]=cube;
 				}
 			}
 		}
@@ -335,8 +335,8 @@ public class A12KeysScr : MonoBehaviour {
 		}
 		for(int i=1; i<Obj_sounder.Length ;i++){
 			Vector3 originalPosition = new Vector3(0f,0f,0f);
-			GameObject cube= (GameObject)Instantiate(Obj_sounder[0], originalPosition, Quaternion.identity) as GameObject;
-			Obj_sounder[i]=cube.gameObject;
+			GameObject cube= (GameObject)Instantiate(Obj_sounder[0], originalPosition, Quaternion.identity);
+			Obj_sounder[i]=cube;
 			// This object must be each sounder's grandparent, because A12KeysSounderScr reads
 			// pitch, pan and time from there.
 			cube.transform.parent=target.transform;

@@ -32,7 +32,7 @@ public class A12KeysSounderScr : MonoBehaviour {
 					PlayClip();
 					new_clip=null;
 				}else{
-					V_vol=(float)V_back/(float)V_back_max;
+					V_vol=(float)V_back/V_back_max;
 				}
 			}
 			//--------------------------------

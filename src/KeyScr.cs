@@ -16,7 +16,7 @@ public class KeyScr : MonoBehaviour {
 	void Start () {
 		// This binds Line1 first. presetNumber starts at 0, so the first Update differs from
 		// choosedPreset and rebinds to the chosen line.
-		Obj_main = GameObject.Find ("Table").gameObject;
+		Obj_main = GameObject.Find ("Table");
 		//先手Lineの初期化
 		presetNumber = 0;
 

@@ -9,6 +9,6 @@ public class LabelUpScr : MonoBehaviour {
 
 	void Start () {
 		// Needs an active object named Table when the scene starts.
-		Obj_main = GameObject.Find("Table").gameObject;
+		Obj_main = GameObject.Find("Table");
 	}
 }

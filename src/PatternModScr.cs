@@ -9,7 +9,7 @@ public class PatternModScr : MonoBehaviour {
 	/// </summary>
 	public int V_mod;
 	void Start () {
-		Obj_main = GameObject.Find("Table").gameObject;
+		Obj_main = GameObject.Find("Table");
 	}
 	
 	// Update is called once per frame

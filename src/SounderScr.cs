@@ -35,7 +35,7 @@ public class SounderScr : MonoBehaviour
                 {
                     // With V_back_max 5 the volume steps 0.8, 0.6, 0.4, 0.2 and 0 over five
                     // updates, and the queued clip starts on the sixth.
-                    V_vol = (float)V_back / (float)V_back_max;
+                    V_vol = (float)V_back / V_back_max;
                 }
             }
 

@@ -29,7 +29,7 @@ public class TableScr : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		Obj_play_light = GameObject.Find("LighterAnchor").gameObject;
+		Obj_play_light = GameObject.Find("LighterAnchor");
 
 		Obj_line[0] = transform.FindChild("Line1").gameObject;
 		Obj_line[1] = transform.FindChild("Line2").gameObject;
