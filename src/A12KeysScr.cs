@@ -170,8 +170,7 @@ public class A12KeysScr : MonoBehaviour {
 		float num = 1f/7f;
 		//GENERATE WHITE KEYS
 		for(int i=0;i<7;i++){
-			Vector3 originalPosition = new Vector3(0f,0f,0f);
-			GameObject cube= (GameObject)Instantiate(original, originalPosition, Quaternion.identity);
+			GameObject cube= (GameObject)Instantiate(original, Vector3.zero, Quaternion.identity);
 			Obj_keys[i]=cube;
 			// Parenting under 12Keys_anchor makes this object the key's grandparent, which
 			// A12KeysKeyScr uses to reach Play_sound and Stop_sound.
@@ -238,8 +237,7 @@ public class A12KeysScr : MonoBehaviour {
 		for(int i=0;i<7;i++){
 			// There is no black key after whites 2 and 6, which leaves five black keys.
 			if(i!=2 && i!=6){
-				Vector3 originalPosition = new Vector3(0f,0f,0f);
-				GameObject cube= (GameObject)Instantiate(original, originalPosition, Quaternion.identity);
+				GameObject cube= (GameObject)Instantiate(original, Vector3.zero, Quaternion.identity);
 				cube.transform.parent=target.transform;
 				cube.transform.localScale=new Vector3(1,1,1);
 				//
@@ -334,8 +332,7 @@ public class A12KeysScr : MonoBehaviour {
 			Obj_sounder[0].GetComponent<AudioSource>().loop=true;
 		}
 		for(int i=1; i<Obj_sounder.Length ;i++){
-			Vector3 originalPosition = new Vector3(0f,0f,0f);
-			GameObject cube= (GameObject)Instantiate(Obj_sounder[0], originalPosition, Quaternion.identity);
+			GameObject cube= (GameObject)Instantiate(Obj_sounder[0], Vector3.zero, Quaternion.identity);
 			Obj_sounder[i]=cube;
 			// This object must be each sounder's grandparent, because A12KeysSounderScr reads
 			// pitch, pan and time from there.

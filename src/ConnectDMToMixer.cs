@@ -42,13 +42,11 @@ public class ConnectDMToMixer : MonoBehaviour {
 
 	private float setPan(float pn)
 	{
-		float pnLocal = 2 * (pn - 0.5F);
-		return pnLocal; 
+		return 2 * (pn - 0.5F);
 	}
 
 	private float setPitch(float pch)
 	{
-		float pchLocal = (pch + 0.5F);
-		return pchLocal;
+		return pch + 0.5F;
 	}
 }

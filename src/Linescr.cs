@@ -42,9 +42,7 @@ public class Linescr : MonoBehaviour
 
 		for (var V = 0; V < V_num; V++)
 		{
-			Vector3 sampleV = new Vector3(0, 0, 0);
-			GameObject cubee = Instantiate(Obj_snd_to_clone, sampleV, Quaternion.identity) as GameObject;
-			Obj_clone[V] = cubee.gameObject;
+			Obj_clone[V] = Instantiate(Obj_snd_to_clone, Vector3.zero, Quaternion.identity) as GameObject;
 			// Clones are created at the world origin and then parented to this line.
 			Obj_clone[V].transform.parent = gameObject.transform;
 		}

@@ -28,17 +28,15 @@ public class PLayloops : MonoBehaviour {
 	/// stops it and shows KeyUnPressed.
 	/// </summary>
 	void OnPress(bool pressed){		
-		bool okpressed = true;
 			if(pressed == false){
 
-					bool set = Check;
-					if(set == false){
-					this. GetComponent<UITexture>().mainTexture = KeyPressed;
+					if(Check == false){
+					GetComponent<UITexture>().mainTexture = KeyPressed;
 					GetComponent<AudioSource>().Play ();
 					Check=true;
 					}
-					else if(set == okpressed){
-						this. GetComponent<UITexture>().mainTexture = KeyUnPressed;
+					else if(Check == true){
+						GetComponent<UITexture>().mainTexture = KeyUnPressed;
 						GetComponent<AudioSource>().Stop ();
 						Check=false;					
 					}

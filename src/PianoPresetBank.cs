@@ -105,26 +105,20 @@ public class PianoPresetBank : MonoBehaviour {
 		}
 
 
-		UILabel temp = GameObject.Find("PresetLabel").GetComponent<UILabel>();
-
-		temp.text = "" + presetNumber;
+		GameObject.Find("PresetLabel").GetComponent<UILabel>().text = "" + presetNumber;
 
 	}
 
 
 	void setPan(float pn)
 	{
-		float pnLocal = 2 * (pn - 0.5F);
-
-		GetComponent<AudioSource>().panStereo = pnLocal;
+		GetComponent<AudioSource>().panStereo = 2 * (pn - 0.5F);
 
 	}
 	
 	void setPitch(float pch)
 	{
-		float pchLocal = (pch + 0.5F);
-
-		GetComponent<AudioSource>().pitch = pchLocal;		
+		GetComponent<AudioSource>().pitch = pch + 0.5F;		
 	}
 
 

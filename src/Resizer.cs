@@ -15,10 +15,9 @@ public class Resizer : MonoBehaviour
 		// An empty Widgets array throws here.
 		if (Widgets[0].width > 190)
 		{
-			UIWidget[] widgets = Widgets;
-			foreach (UIWidget uIWidget in widgets)
+			foreach (UIWidget widget in Widgets)
 			{
-				uIWidget.width = 200;
+				widget.width = 200;
 			}
 		}
 	}

@@ -110,12 +110,9 @@ public class TableScr : MonoBehaviour
 					Obj_line[i].GetComponent<Linescr>().SndPlay(V_pose);
 				}
 
-				float V_l = GetComponent<UISprite>().width / 16;
-				float V_last = V_pose + 1;
-
 				// The marker takes the x of the label for the current step, from Number1 to
 				// Number16, so V_pose 0 uses Number1.
-				Obj_play_light.transform.localPosition = new Vector3(GameObject.Find("Number" + V_last).transform.localPosition.x, Obj_play_light.transform.localPosition.y, Obj_play_light.transform.localPosition.z);
+				Obj_play_light.transform.localPosition = new Vector3(GameObject.Find("Number" + (V_pose + 1)).transform.localPosition.x, Obj_play_light.transform.localPosition.y, Obj_play_light.transform.localPosition.z);
 
 
 			}
@@ -124,7 +121,7 @@ public class TableScr : MonoBehaviour
 		{
             // When stopped, the marker is parked at x = -500 and the step index is reset, so
             // playback restarts from step 0.
-            Obj_play_light.transform.localPosition = new Vector3(-500, Obj_play_light.transform.localPosition.y, Obj_play_light.transform.localPosition.z); ;
+            Obj_play_light.transform.localPosition = new Vector3(-500, Obj_play_light.transform.localPosition.y, Obj_play_light.transform.localPosition.z);
 			V_pose = -1;
             GameObject.Find("LighterAnchor").GetComponent<UISprite>().depth = -30;
 		}

@@ -58,8 +58,7 @@ public class UIKnob : MonoBehaviour {
 
     //---- events listners
     void OnDrag(Vector2 delta) {
-        float v                 = delta.y * drag_amount;
-        value                   += v;
+        value                   += delta.y * drag_amount;
     }
 
     void OnDoubleClick() {
