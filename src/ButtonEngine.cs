@@ -91,14 +91,14 @@ public class ButtonEngine : MonoBehaviour {
 			// switch. This happens only if this channel is active.
 			for(int x=1;x<=5;x++){
 
-				ButtonEngine tk=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
-				Transform ta=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button");
+				ButtonEngine engine=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
+				Transform button=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button");
 
-				if(tk!=GetComponent<ButtonEngine>()){
+				if(engine!=GetComponent<ButtonEngine>()){
 			if(chanelActive){
-				if(ta.GetComponent<AudioSource>().isPlaying){
-					ta.GetComponent<AudioSource>().Stop();
-					ta.GetComponent<AudioSource>().Play();
+				if(button.GetComponent<AudioSource>().isPlaying){
+					button.GetComponent<AudioSource>().Stop();
+					button.GetComponent<AudioSource>().Play();
 				}
 			}
 				}
@@ -122,14 +122,14 @@ public class ButtonEngine : MonoBehaviour {
 		// Starting a channel restarts the others that are playing so all loops line up.
 		for(int x=1;x<=5;x++){
 
-			ButtonEngine tk=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
-			Transform ta=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button");
+			ButtonEngine engine=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
+			Transform button=GameObject.Find("Line Anchor"+x).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button");
 
-			if(tk!=GetComponent<ButtonEngine>()){
+			if(engine!=GetComponent<ButtonEngine>()){
 				if(chanelActive){
-					if(ta.GetComponent<AudioSource>().isPlaying){
-						ta.GetComponent<AudioSource>().Stop();
-						ta.GetComponent<AudioSource>().Play();
+					if(button.GetComponent<AudioSource>().isPlaying){
+						button.GetComponent<AudioSource>().Stop();
+						button.GetComponent<AudioSource>().Play();
 					}
 				}
 			}

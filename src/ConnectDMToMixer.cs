@@ -16,24 +16,24 @@ public class ConnectDMToMixer : MonoBehaviour {
 		{
 			for(int i = 1; i <= 8; i++)
 			{
-				GameObject[] temp = GameObject.Find("Line" + i).GetComponent<Linescr>().Obj_clone;
+				GameObject[] clones = GameObject.Find("Line" + i).GetComponent<Linescr>().Obj_clone;
 				// Cicle thro all audio-sources
-				for( int a = 0; a < temp.Length; a++)
+				for( int a = 0; a < clones.Length; a++)
 				{
 					// Volume control
 					if(GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>().chanelHaveSound)
 					{
-						temp[a].GetComponent<AudioSource>().volume = ( 
+						clones[a].GetComponent<AudioSource>().volume = ( 
 						                                              GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_slider").GetComponent<UISlider>().value *
 						                                              GameObject.Find("MasterVolume").GetComponent<UISlider>().value);
 					} else
-						temp[a].GetComponent<AudioSource>().volume = 0;
+						clones[a].GetComponent<AudioSource>().volume = 0;
 					
 					// Pan control
-					temp[a].GetComponent<AudioSource>().panStereo =  setPan(GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("Pan").GetComponent<UIFader>().value);
+					clones[a].GetComponent<AudioSource>().panStereo =  setPan(GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("Pan").GetComponent<UIFader>().value);
 					
 					// Pitch control
-					temp[a].GetComponent<AudioSource>().pitch = setPitch(GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("Pitch").GetComponent<UIFader>().value);
+					clones[a].GetComponent<AudioSource>().pitch = setPitch(GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("Pitch").GetComponent<UIFader>().value);
 				}
 			}
 

@@ -159,20 +159,20 @@ public class EnterCabel : MonoBehaviour {
 
 
 
-		GameObject temp2 =  GameObject.Find("Line Anchor" + chanelNum).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").gameObject;
+		GameObject button =  GameObject.Find("Line Anchor" + chanelNum).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").gameObject;
 		
-		if(temp2.GetComponent<ButtonEngine>().chanelActive)
+		if(button.GetComponent<ButtonEngine>().chanelActive)
 		{
 			
 			
-			temp2.GetComponent<ButtonEngine>().OnPress(true);
+			button.GetComponent<ButtonEngine>().OnPress(true);
 		}
 		
 		
 		
-		temp2.GetComponent<BoxCollider>().enabled = false;
-		temp2.transform.FindChild("arrow_right").GetComponent<BoxCollider>().enabled = false;
-		temp2.transform.FindChild("arrow_left").GetComponent<BoxCollider>().enabled = false;
+		button.GetComponent<BoxCollider>().enabled = false;
+		button.transform.FindChild("arrow_right").GetComponent<BoxCollider>().enabled = false;
+		button.transform.FindChild("arrow_left").GetComponent<BoxCollider>().enabled = false;
 		
 	}
 
@@ -183,14 +183,14 @@ public class EnterCabel : MonoBehaviour {
 
 
 		
-		GameObject temp =  GameObject.Find("Line Anchor" + chanelNum).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").gameObject;
+		GameObject button =  GameObject.Find("Line Anchor" + chanelNum).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").gameObject;
 		
 				
 		
-		temp.GetComponent<BoxCollider>().enabled = true;
+		button.GetComponent<BoxCollider>().enabled = true;
 		
-		temp.transform.FindChild("arrow_right").GetComponent<BoxCollider>().enabled = true;
-		temp.transform.FindChild("arrow_left").GetComponent<BoxCollider>().enabled = true;
+		button.transform.FindChild("arrow_right").GetComponent<BoxCollider>().enabled = true;
+		button.transform.FindChild("arrow_left").GetComponent<BoxCollider>().enabled = true;
 		
 	}
 

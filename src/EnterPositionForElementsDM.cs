@@ -16,14 +16,14 @@ public class EnterPositionForElementsDM : MonoBehaviour {
 
 		float width = anchorPanel.GetComponent<UIWidget>().width;
 
-		float tempRange = width/2 * (-1) + width/30;
+		float keyX = width/2 * (-1) + width/30;
 
 		for (int i = 1; i < 17; i++) // 1..16
 		{
 
-			GameObject.Find("Key" + i).transform.localPosition = new Vector3(tempRange, -1, 0);
+			GameObject.Find("Key" + i).transform.localPosition = new Vector3(keyX, -1, 0);
 
-			tempRange+= width/17;
+			keyX+= width/17;
 		}
 
 	}

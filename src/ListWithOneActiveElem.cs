@@ -7,7 +7,7 @@ using UnityEngine;
 public class ListWithOneActiveElem : MonoBehaviour {
 	/// <summary>
 	/// This number is 1-based and ranges from 1 to 5: delay, reverb, EQ, compressor, distortion.
-	/// The row index into EffectMassive is FX_Number - 1.
+	/// The row index into EffectValues is FX_Number - 1.
 	/// </summary>
 	private int FX_Number;
 	private bool RememberValuesOfFX;
@@ -20,26 +20,26 @@ public class ListWithOneActiveElem : MonoBehaviour {
 	public GameObject Fader1;
 	public GameObject Fader2;
 	public GameObject Fader3;
-	private float[,] EffectMassive;
+	private float[,] EffectValues;
 
 	void Start () {
 		// The list starts on the third effect, EQ.
 		FX_Number = 3;
 		// Each of the 5 rows holds the three fader values for one effect. Every value defaults to
 		// 0.5 unless it is overridden below.
-		EffectMassive = new float[5,3];
+		EffectValues = new float[5,3];
 
 		for (int i = 0; i <= 4; i++) {
-			for (int j = 0; j <= 2; j++) EffectMassive [i, j] = 0.5f;
+			for (int j = 0; j <= 2; j++) EffectValues [i, j] = 0.5f;
 		}
 		//start values
-		EffectMassive [0, 0] = 0; //delay delay top
-		EffectMassive [0, 1] = 0; //delay decay mid
-		EffectMassive [0, 2] = 0; //delay mix bottom
-		EffectMassive [1, 2] = 0;
-		EffectMassive [1, 2] = 0; //reverb mix bottom
-		EffectMassive [1, 2] = 0;
-		EffectMassive [4, 1] = 0; //distortion gain mid
+		EffectValues [0, 0] = 0; //delay delay top
+		EffectValues [0, 1] = 0; //delay decay mid
+		EffectValues [0, 2] = 0; //delay mix bottom
+		EffectValues [1, 2] = 0;
+		EffectValues [1, 2] = 0; //reverb mix bottom
+		EffectValues [1, 2] = 0;
+		EffectValues [4, 1] = 0; //distortion gain mid
 	}
 
 	void Update () {
@@ -47,14 +47,14 @@ public class ListWithOneActiveElem : MonoBehaviour {
 		// positions left from the previous effect would overwrite the new effect's saved values in
 		// the same frame.
 		if (RememberValuesOfFX == true) {
-			Fader1.GetComponent<UIFader> ().value = EffectMassive [FX_Number - 1, 0];
-			Fader2.GetComponent<UIFader> ().value = EffectMassive [FX_Number - 1, 1];
-			Fader3.GetComponent<UIFader> ().value = EffectMassive [FX_Number - 1, 2];
+			Fader1.GetComponent<UIFader> ().value = EffectValues [FX_Number - 1, 0];
+			Fader2.GetComponent<UIFader> ().value = EffectValues [FX_Number - 1, 1];
+			Fader3.GetComponent<UIFader> ().value = EffectValues [FX_Number - 1, 2];
 			RememberValuesOfFX = false;
 		}
-		EffectMassive [FX_Number - 1, 0] = Fader1.GetComponent<UIFader> ().value;
-		EffectMassive [FX_Number - 1, 1] = Fader2.GetComponent<UIFader> ().value;
-		EffectMassive [FX_Number - 1, 2] = Fader3.GetComponent<UIFader> ().value;
+		EffectValues [FX_Number - 1, 0] = Fader1.GetComponent<UIFader> ().value;
+		EffectValues [FX_Number - 1, 1] = Fader2.GetComponent<UIFader> ().value;
+		EffectValues [FX_Number - 1, 2] = Fader3.GetComponent<UIFader> ().value;
 		switch (FX_Number) {
 		case 1:
 			GO_WithEffectRack.GetComponent<EffectRack> ().del_delay = Fader1.GetComponent<UIFader>().value;

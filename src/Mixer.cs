@@ -17,7 +17,7 @@ public class Mixer : MonoBehaviour {
 	[HideInInspector]
 	public bool ready = false;
 	public List<GameObject> aSource_go;
-	private int massiveCounter;
+	private int sourceCounter;
 
 	public static int buffer_length;
 	public static int buffer_count;
@@ -32,14 +32,14 @@ public class Mixer : MonoBehaviour {
 
 	void Start () {
 		aSource_go = new List<GameObject> ();
-		massiveCounter = 0;
+		sourceCounter = 0;
 		// The object named MixerForSeq pulls its sources from the clones on Line1 to Line8. They
 		// overwrite channel_sources from index 0, so the array must hold every clone.
 		if (gameObject == GameObject.Find ("MixerForSeq")) {
 			for (int i = 1; i <= 8; i++) {
 				for (int j = 0; j < GameObject.Find ("Line" + i).GetComponent<Linescr> ().Obj_clone.Length; j++) {
-					channel_sources [massiveCounter] = GameObject.Find ("Line" + i).GetComponent<Linescr> ().Obj_clone [j];
-					massiveCounter++;
+					channel_sources [sourceCounter] = GameObject.Find ("Line" + i).GetComponent<Linescr> ().Obj_clone [j];
+					sourceCounter++;
 				}
 			}
 		}

@@ -7,7 +7,7 @@ public class ScrButton : MonoBehaviour
     Texture OffTexture;
     float Volume = 1;
     float V_volume_loop = 1;
-    int Super_v;
+    int V_tex_state;
     // Use this for initialization
     void Start()
     {
@@ -37,37 +37,37 @@ public class ScrButton : MonoBehaviour
         // Shows the off texture while the source is silent or muted, so a one-shot reverts when
         // its clip ends.
         if (GetComponent<AudioSource>().isPlaying == false || V_volume_loop == 0)
-            Super_v = 2;
+            V_tex_state = 2;
         else
-            Super_v = 1;
+            V_tex_state = 1;
     }
     private void OnPress(bool pressed)
     {
         if (pressed == true)
         {
             if (GetComponent<AudioSource>().loop == true)
-                OnPressDown1();
+                OnPressDownLoop();
             else
-                OnPressDown2();
+                OnPressDownOneShot();
         }
     }
-    private void OnPressDown1()
+    private void OnPressDownLoop()
     {
         if (V_volume_loop == 1)
             V_volume_loop = 0;
         else
             V_volume_loop = 1;
     }
-    private void OnPressDown2()
+    private void OnPressDownOneShot()
     {
         GetComponent<AudioSource>().Play();
     }
 
     void FixedUpdate()
     {
-        if (Super_v == 1)
+        if (V_tex_state == 1)
             GetComponent<UITexture>().mainTexture = OnTexture;
-        if (Super_v == 2)
+        if (V_tex_state == 2)
             GetComponent<UITexture>().mainTexture = OffTexture;
     }
 }

@@ -47,8 +47,8 @@ public class TableScr : MonoBehaviour
 			{
 				for (var k = 0; k < 10; k++)
 				{
-					string hght = (i * 100 + j * 10 + k).ToString() + "save";
-					V_save[i, j, k] = PlayerPrefs.GetInt(hght);
+					string key = (i * 100 + j * 10 + k).ToString() + "save";
+					V_save[i, j, k] = PlayerPrefs.GetInt(key);
 					if (k == 0)
 					{
 						V_n = V_n + V_save[i, j, k];
@@ -145,16 +145,16 @@ public class TableScr : MonoBehaviour
 			Obj_line[V_line_n - 1].GetComponent<Linescr>().SetButStat(i, 0);
 			// Same key layout as the V_save cache, limited to the selected line and the current
 			// pattern.
-			string hght = (i * 100 + (V_line_n - 1) * 10 + V_pat).ToString() + "save";
-			PlayerPrefs.SetInt(hght, Obj_line[V_line_n - 1].GetComponent<Linescr>().GetButStat(i));
+			string key = (i * 100 + (V_line_n - 1) * 10 + V_pat).ToString() + "save";
+			PlayerPrefs.SetInt(key, Obj_line[V_line_n - 1].GetComponent<Linescr>().GetButStat(i));
 		}
 
 	}
 	public void PressKey(int V_n)
 	{
 		Obj_line[V_line_n - 1].GetComponent<Linescr>().PlusButStat(V_n);
-		string hght = (V_n * 100 + (V_line_n - 1) * 10 + V_pat).ToString() + "save";
-		PlayerPrefs.SetInt(hght, Obj_line[V_line_n - 1].GetComponent<Linescr>().GetButStat(V_n));
+		string key = (V_n * 100 + (V_line_n - 1) * 10 + V_pat).ToString() + "save";
+		PlayerPrefs.SetInt(key, Obj_line[V_line_n - 1].GetComponent<Linescr>().GetButStat(V_n));
 	}
 	
 	public void ModLine(int n)
@@ -212,8 +212,8 @@ public class TableScr : MonoBehaviour
 			for (var i = 0; i < 16; i++)
 			{
 				V_save[i, j, V_p] = Obj_line[j].GetComponent<Linescr>().GetButStat(i);
-				string hght = (i * 100 + j * 10 + V_p).ToString() + "save";
-				PlayerPrefs.SetInt(hght, V_save[i, j, V_p]);
+				string key = (i * 100 + j * 10 + V_p).ToString() + "save";
+				PlayerPrefs.SetInt(key, V_save[i, j, V_p]);
 			}
 		}
 	}
