@@ -36,9 +36,7 @@ public class ListWithOneActiveElem : MonoBehaviour {
 		EffectValues [0, 0] = 0; //delay delay top
 		EffectValues [0, 1] = 0; //delay decay mid
 		EffectValues [0, 2] = 0; //delay mix bottom
-		EffectValues [1, 2] = 0;
 		EffectValues [1, 2] = 0; //reverb mix bottom
-		EffectValues [1, 2] = 0;
 		EffectValues [4, 1] = 0; //distortion gain mid
 	}
 
